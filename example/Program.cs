@@ -142,6 +142,15 @@ public static class Example
         return component;
     }
 
+    /// <summary>A hidden dialog whose button labels sit on their buttons.</summary>
+    static MessageUI Dialog(string name, Transform parent)
+    {
+        MessageUI dialog = Hidden(Fill(Add<MessageUI>(name, parent)));
+        dialog.TextOkButon.transform.SetParent(dialog.ButtonOk.transform);
+        dialog.TextCancleButton.transform.SetParent(dialog.ButtonCancle.transform);
+        return dialog;
+    }
+
     static void Camera()
     {
         new GameObject("Camera", typeof(Camera)).transform.position = new Vector3(0, 0, -10);
@@ -166,7 +175,7 @@ public static class Example
         InitializerManager init = new GameObject("InitializerManager", typeof(InitializerManager)).GetComponent<InitializerManager>();
         init.Container = Hidden(Add<Text>("Container", init.transform)).gameObject;
         init.Container.GetComponent<Text>().text = "Loading 0%";
-        init.Message = Hidden(Fill(Add<MessageUI>("Message", init.transform)));
+        init.Message = Dialog("Message", init.transform);
         init.PolicyUI = Policy();
     }
 
@@ -181,12 +190,15 @@ public static class Example
         settings.ValueVolumSound = new List<Image>();
         for (int i = 1; i <= 10; i++) settings.ValueVolumSound.Add(Add<Image>("ValueVolumSound" + i, settings.SoundPanel.transform));
         Fill(settings);
+        menu.MessageBox = Dialog("MessageBox", menu.transform);
+        menu.MessageBoxRateUS = Dialog("MessageBoxRateUS", menu.transform);
         Fill(menu);
         menu.NameplayerTxt.text = "Player";
         menu.PTxt.text = "P";
         menu.TopPlayer = new List<TopPlayerItemScript>();
         for (int i = 1; i <= 10; i++) menu.TopPlayer.Add(Fill(Add<TopPlayerItemScript>("TopPlayer" + i, menu.transform)));
-        foreach (Component panel in new Component[] { menu.MessageBox, menu.MessageBoxRateUS, menu.UserUI, menu.SettingUI }) Hidden(panel);
+        Hidden(menu.UserUI);
+        Hidden(menu.SettingUI);
     }
 
     static void Game()
