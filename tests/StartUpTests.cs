@@ -53,5 +53,4 @@ public class StartUpTests : Driver
         Assert.Contains("(open https://store.example.com/duel)", printed.ToString());
         Assert.StartsWith("== Entry ==", Screen);
     }
-
 }
