@@ -77,7 +77,6 @@ namespace PlayFab
             {
                 if (string.IsNullOrEmpty(request.CustomId)) { throw new Failure("missing custom id"); }
                 PlayFabServer.Account account = PlayFabServer.Accounts.FirstOrDefault(a => a.CustomId == request.CustomId);
-                bool created = false;
                 if (account == null)
                 {
                     if (!request.CreateAccount) { throw new Failure("account not found"); }
@@ -85,10 +84,9 @@ namespace PlayFab
                     ulong number = 0x5F3A000000000000UL + (ulong)(PlayFabServer.Accounts.Count + 1) * 0x9E3779B1UL;
                     account = new PlayFabServer.Account { PlayFabId = number.ToString("X16"), CustomId = request.CustomId };
                     PlayFabServer.Accounts.Add(account);
-                    created = true;
                 }
                 PlayFabServer.Current = account;
-                return new LoginResult { PlayFabId = account.PlayFabId, NewlyCreated = created };
+                return new LoginResult { PlayFabId = account.PlayFabId };
             }, resultCallback, errorCallback);
         }
 
@@ -98,10 +96,9 @@ namespace PlayFab
             {
                 if (request.Data != null)
                 {
-                    UserDataPermission permission = request.Permission ?? UserDataPermission.Private;
                     foreach (KeyValuePair<string, string> pair in request.Data)
                     {
-                        PlayFabServer.Current.Data[pair.Key] = new UserDataRecord { Value = pair.Value, Permission = permission };
+                        PlayFabServer.Current.Data[pair.Key] = new UserDataRecord { Value = pair.Value };
                     }
                 }
                 return new UpdateUserDataResult();
@@ -123,19 +120,15 @@ namespace PlayFab
                 if (p.GetUserAccountInfo) { payload.AccountInfo = new UserAccountInfo { PlayFabId = account.PlayFabId }; }
                 if (p.GetPlayerProfile)
                 {
-                    payload.PlayerProfile = new PlayerProfileModel { PlayFabId = account.PlayFabId };
+                    payload.PlayerProfile = new PlayerProfileModel();
                     if (p.ProfileConstraints != null && p.ProfileConstraints.ShowDisplayName) { payload.PlayerProfile.DisplayName = account.DisplayName; }
                 }
                 if (p.GetTitleData) { payload.TitleData = new Dictionary<string, string>(PlayFabServer.TitleData ?? new Dictionary<string, string>()); }
                 if (p.GetUserData)
                 {
-                    payload.UserData = account.Data.ToDictionary(d => d.Key, d => new UserDataRecord { Value = d.Value.Value, Permission = d.Value.Permission });
+                    payload.UserData = account.Data.ToDictionary(d => d.Key, d => new UserDataRecord { Value = d.Value.Value });
                 }
-                if (p.GetPlayerStatistics)
-                {
-                    payload.PlayerStatistics = account.Stats.Select(s => new StatisticValue { StatisticName = s.Key, Value = s.Value }).ToList();
-                }
-                return new GetPlayerCombinedInfoResult { PlayFabId = account.PlayFabId, InfoResultPayload = payload };
+                return new GetPlayerCombinedInfoResult { InfoResultPayload = payload };
             }, resultCallback, errorCallback);
         }
 
@@ -167,7 +160,7 @@ namespace PlayFab
                 {
                     entries.Add(new PlayerLeaderboardEntry { PlayFabId = ranked[i].PlayFabId, DisplayName = ranked[i].DisplayName, StatValue = ranked[i].Stats[request.StatisticName], Position = i });
                 }
-                return new GetLeaderboardResult { Leaderboard = entries, NextReset = NextMonday(DateTime.UtcNow), Version = 0 };
+                return new GetLeaderboardResult { Leaderboard = entries, NextReset = NextMonday(DateTime.UtcNow) };
             }, resultCallback, errorCallback);
         }
 
@@ -213,9 +206,9 @@ namespace PlayFab.ClientModels
     public enum UserDataPermission { Private, Public }
 
     public class LoginWithCustomIDRequest { public string CustomId; public bool CreateAccount; }
-    public class LoginResult { public string PlayFabId; public bool NewlyCreated; }
+    public class LoginResult { public string PlayFabId; }
 
-    public class UserDataRecord { public string Value; public UserDataPermission? Permission; }
+    public class UserDataRecord { public string Value; }
     public class UpdateUserDataRequest { public Dictionary<string, string> Data; public UserDataPermission? Permission; }
     public class UpdateUserDataResult { }
 
@@ -229,28 +222,27 @@ namespace PlayFab.ClientModels
     public class GetPlayerCombinedInfoRequest { public string PlayFabId; public GetPlayerCombinedInfoRequestParams InfoRequestParameters; }
     public class UserAccountInfo { public string PlayFabId; }
     public class LocationModel { public string CountryCode; }
-    public class PlayerProfileModel { public string PlayFabId; public string DisplayName; public List<LocationModel> Locations; }
+    public class PlayerProfileModel { public string DisplayName; public List<LocationModel> Locations; }
     public class GetPlayerCombinedInfoResultPayload
     {
         public UserAccountInfo AccountInfo;
         public PlayerProfileModel PlayerProfile;
         public Dictionary<string, string> TitleData;
         public Dictionary<string, UserDataRecord> UserData;
-        public List<StatisticValue> PlayerStatistics;
     }
-    public class GetPlayerCombinedInfoResult { public string PlayFabId; public GetPlayerCombinedInfoResultPayload InfoResultPayload; }
+    public class GetPlayerCombinedInfoResult { public GetPlayerCombinedInfoResultPayload InfoResultPayload; }
 
     public class UpdateUserTitleDisplayNameRequest { public string DisplayName; }
     public class UpdateUserTitleDisplayNameResult { public string DisplayName; }
 
     public class GetLeaderboardRequest { public string StatisticName; public int StartPosition; public int? MaxResultsCount; }
     public class PlayerLeaderboardEntry { public string PlayFabId; public string DisplayName; public int StatValue; public int Position; }
-    public class GetLeaderboardResult { public List<PlayerLeaderboardEntry> Leaderboard; public DateTime? NextReset; public int Version; }
+    public class GetLeaderboardResult { public List<PlayerLeaderboardEntry> Leaderboard; public DateTime? NextReset; }
 
-    public class StatisticUpdate { public string StatisticName; public int Value; public uint? Version; }
+    public class StatisticUpdate { public string StatisticName; public int Value; }
     public class UpdatePlayerStatisticsRequest { public List<StatisticUpdate> Statistics; }
     public class UpdatePlayerStatisticsResult { }
-    public class StatisticValue { public string StatisticName; public int Value; public uint Version; }
+    public class StatisticValue { public string StatisticName; public int Value; }
     public class GetPlayerStatisticsRequest { public List<string> StatisticNames; }
     public class GetPlayerStatisticsResult { public List<StatisticValue> Statistics; }
 }
