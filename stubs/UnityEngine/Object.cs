@@ -173,7 +173,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool m_Enabled = true;
+        internal bool m_Enabled = true;
         [NonSerialized] internal bool awoken, started, live;
 
         public bool enabled

@@ -53,7 +53,7 @@ namespace UnityEngine.UI
     {
         public class ToggleEvent : UnityEvent<bool> { }
         public ToggleEvent onValueChanged = new ToggleEvent();
-        public bool m_IsOn = true;
+        internal bool m_IsOn = true;
 
         /// <summary>A change fires onValueChanged once; the same value fires nothing.</summary>
         public bool isOn
