@@ -719,7 +719,7 @@ public static class ContryName
         "Amos",
         "Harry",
         "Zain",
-        "Alessandro ",
+        "Alessandro",
         "Stanley",
         "Lucca",
         "Branson",
@@ -1053,7 +1053,7 @@ public static class ContryName
         {
             "James","Mary","John","Patricia","Robert","Jennifer","Michael","Elizabeth","William","Linda",
             "David","Barbara","Richard","Susan","Joseph","Jessica","Thomas","Margaret","Charles","Sarah",
-            "Christopher","Karen","Daniel","Nancy","Matthew","Betty","nthony","Lisa","Donald","Dorothy",
+            "Christopher","Karen","Daniel","Nancy","Matthew","Betty","Anthony","Lisa","Donald","Dorothy",
             "Mark","Sandra","Paul","Ashley","Steven","Kimberly","Andrew","Donna","Kenneth","Carol",
             "George","Michelle","Joshua","Emily","Kevin","Amanda","Brian","Helen","Edward","Melissa",
             "Ronald","Deborah","Timothy","Stephanie","Jason","Laura","Jeffrey","Rebecca","Ryan","Sharon",
@@ -1132,8 +1132,8 @@ public static class ContryName
         list2.Add(new ContryName.ContinentsCountries("Ecuador", "EC", "SouthAmerica"));
         list2.Add(new ContryName.ContinentsCountries("Egypt", "EG", "Africa"));
         list2.Add(new ContryName.ContinentsCountries("Eritrea", "ER", "Africa"));
-        list2.Add(new ContryName.ContinentsCountries("Western Sahara", "EH", "Europe"));
-        list2.Add(new ContryName.ContinentsCountries("Spain", "ES", "Africa"));
+        list2.Add(new ContryName.ContinentsCountries("Western Sahara", "EH", "Africa"));
+        list2.Add(new ContryName.ContinentsCountries("Spain", "ES", "Europe"));
         list2.Add(new ContryName.ContinentsCountries("Estonia", "EE", "Europe"));
         list2.Add(new ContryName.ContinentsCountries("Ethiopia", "ET", "Africa"));
         list2.Add(new ContryName.ContinentsCountries("Finland", "FI", "Europe"));

@@ -128,9 +128,9 @@ public class GameManagerScript : MonoBehaviour
                 }
                 InGameUI.Result(nameplayer1);
             }
-            // These checks run even if a score result was just shown above, so Result can be
-            // called again within the same call.
-            if (P1&&P2)
+            // These checks run only when no score result was shown above, and at most one of them
+            // shows a result.
+            else if (P1&&P2)
             {
                 if (P1.CountKar <= 0 && P1.CountAK <= 0)
                 {
@@ -140,7 +140,7 @@ public class GameManagerScript : MonoBehaviour
                     }
                     InGameUI.Result(nameplayer2);
                 }
-                if (P2.CountKar <= 0 && P2.CountAK <= 0)
+                else if (P2.CountKar <= 0 && P2.CountAK <= 0)
                 {
                     if (nameplayer1.Equals(GameManager.Player.NamePlayer))
                     {

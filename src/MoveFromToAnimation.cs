@@ -10,8 +10,8 @@ public class MoveFromToAnimation : MonoBehaviour
     public float Duration;
     public float speed = 1;
 
-    // Start is called before the first frame update
-    void Start()
+    // Runs on every activation, since OnDisable kills the sequence
+    void OnEnable()
     {
         Animation();
     }

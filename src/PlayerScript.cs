@@ -216,14 +216,15 @@ public class PlayerScript : MonoBehaviourPun, IPunObservable
         if (Arms == MetaData.Arms.KAR98 && CountKar <= 0) return;
 
 
-        // Every client, this one included, spawns the bullet and decrements ammo. The call is
-        // buffered for clients that join later.
-        _PhotonView.RPC(MetaData.ConstVariable.RPC_Shot, RpcTarget.AllBuffered);
+        // Every client, this one included, spawns the bullet with the shooter's gun and decrements
+        // ammo.
+        _PhotonView.RPC(MetaData.ConstVariable.RPC_Shot, RpcTarget.All, (int)Arms);
 
     }
     [PunRPC]
-    void RPC_Shot()
+    void RPC_Shot(int gun)
     {
+        Arms = (MetaData.Arms)gun;
 
         Bullet Bul = Instantiate(GameManagerScript.instance.Bullet,
                                  gameObject.transform.position,

@@ -201,6 +201,19 @@ public class MatchTests : Driver
     }
 
     [Fact]
+    public void WinningShotThatEmptiesOwnWeaponsEndsMatchOnce()
+    {
+        StartComputerMatch();
+        HoldComputerFire();
+        Opponent.GetComponent<PlayerScript>().HitValue = 2;
+        Mine.CountKar = 1;
+        Mine.CountAK = 0;
+        Do("touch Fire", "release", "wait 1");
+        Assert.Equal("You Win", Text("WinnerName"));
+        Assert.Equal("15", PlayerPrefs.GetString("LegaResult"));
+    }
+
+    [Fact]
     public void EmptyWeaponsLoseOnNextHit()
     {
         StartComputerMatch();

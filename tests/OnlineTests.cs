@@ -62,17 +62,19 @@ public class OnlineTests : Driver
 
         Do("touch Fire", "release");
         Assert.Contains("RPC_Shot", PhotonServer.Sent);
+        Assert.DoesNotContain("RPC_Shot", PhotonServer.Buffered);
         Assert.Equal("99", Text("Kartxt"));
         Do("wait 1");
         Assert.Equal(8, bobs.GetComponent<PlayerScript>().HitValue);
         Assert.Equal("8", Text("Player2Txt"));
         Assert.Contains("RPC_HitValue", PhotonServer.Sent);
 
-        PhotonServer.DeliverRpc(bobs.GetComponent<PhotonView>(), "RPC_Shot");
-        Assert.Equal(99, bobs.GetComponent<PlayerScript>().CountKar);
+        // Bob picked the AK47: his shot carries it, so his copy here spends AK ammo and the hit costs 1.
+        PhotonServer.DeliverRpc(bobs.GetComponent<PhotonView>(), "RPC_Shot", (int)MetaData.Arms.AK47);
+        Assert.Equal((99, 100), (bobs.GetComponent<PlayerScript>().CountAK, bobs.GetComponent<PlayerScript>().CountKar));
         Assert.Equal("99", Text("Kartxt"));
-        Do("wait 1");
-        Assert.Equal("8", Text("Player1Txt"));
+        Do("wait 2");
+        Assert.Equal("9", Text("Player1Txt"));
 
         float bobsHeight = bobs.transform.position.y;
         Do("touch TouchPanel", "move 800", "release");

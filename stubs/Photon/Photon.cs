@@ -101,6 +101,7 @@ namespace Photon.Pun
         public void RPC(string methodName, RpcTarget target, params object[] parameters)
         {
             if (PhotonNetwork.InRoom && PhotonNetwork.CurrentRoom.PlayerCount > 1) PhotonServer.Sent.Add(methodName);
+            if (target == RpcTarget.AllBuffered) PhotonServer.Buffered.Add(methodName);
             if (target != RpcTarget.Others) PhotonServer.DeliverRpc(this, methodName, parameters);
         }
     }
@@ -125,6 +126,7 @@ namespace Photon.Pun
             rooms.Clear();
             instantiated.Clear();
             PhotonServer.Sent.Clear();
+            PhotonServer.Buffered.Clear();
             LocalPlayer = new Player();
             CurrentRoom = null;
             connected = false;
@@ -221,6 +223,9 @@ namespace Photon.Pun
     {
         /// <summary>The RPCs sent on to the other players in the room.</summary>
         public static List<string> Sent = new List<string>();
+
+        /// <summary>The RPCs the service keeps to replay to players who join the room later.</summary>
+        public static List<string> Buffered = new List<string>();
 
         internal static Room Create(string name, int maxPlayers, bool visible)
         {
