@@ -104,8 +104,7 @@ public class MainUIScript : MonoBehaviour
     /// </summary>
     public void SetText()
     {
-        int m = 0;
-        PlayerPrefs.SetString("LegaResult", m.ToString());
+        PlayerPrefs.SetString("LegaResult", "0");
         NameplayerTxt.text = PlayerPrefs.GetString("PlayerName");
         PTxt.text = "P " + PlayerPrefs.GetString("LegaResult");
     }

@@ -30,7 +30,6 @@ public class QuabeLorAPIServer : MonoBehaviour
    
     public void OnLoginSuccess(LoginResult result)
     {
-        Playerid = new LoginResult();
         Playerid = result;
         // FirstRun is written only after the device data upload succeeds, so a failed first upload
         // is retried on the next login.
@@ -99,10 +98,10 @@ public class QuabeLorAPIServer : MonoBehaviour
         request.Data = new Dictionary<string, string>()
         {
 		    {"DeviceLangauge", Application.systemLanguage.ToString() },
-            {"DeviceName",SystemInfo.deviceName.ToString() },
-            {"DeviceModel" ,SystemInfo.deviceModel.ToString()},
+            {"DeviceName",SystemInfo.deviceName },
+            {"DeviceModel" ,SystemInfo.deviceModel},
             {"LegaResult" ,"0"},
-            {"DeviceSystem" ,SystemInfo.operatingSystem.ToString()}
+            {"DeviceSystem" ,SystemInfo.operatingSystem}
         };
         request.Permission = UserDataPermission.Public;
         PlayFabClientAPI.UpdateUserData(request, (result) => {
@@ -150,7 +149,6 @@ public class QuabeLorAPIServer : MonoBehaviour
     }
     public void CashFirstRun()
     {
-        ScurityCore.Installation install = new ScurityCore.Installation();
         if (!PlayerPrefs.HasKey("FirstRun"))
         {
             GameManager.Scurity.Writing("FirstRun", "1");

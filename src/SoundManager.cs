@@ -19,8 +19,7 @@ public class SoundManager : MonoBehaviour
 		value = new List<float>();
 		for (int i = 1; i <= 10; i++)
 		{
-			float Valumes = (float)i / 10;
-			value.Add(Valumes);
+			value.Add((float)i / 10);
 		}
 
 		if (GameManager.Scurity.ChickingWithTrueValue("SoundFile"))
