@@ -234,10 +234,10 @@ public class MainUIScript : MonoBehaviour
                 else
                 {
 
-                    int returnedValueFromRandomArray = UnityEngine.Random.Range(0, ContryName.NameOnlineAI.Length);
-                    int returnedValueFromRandomArray2 = UnityEngine.Random.Range(1, 10);
-                    TopPlayer[i].NameplayerTxt.text = ContryName.NameOnlineAI[returnedValueFromRandomArray];
-                    TopPlayer[i].valueTxt.text = "<color=white>P</color> " + returnedValueFromRandomArray2;
+                    int randomNameIndex = UnityEngine.Random.Range(0, ContryName.NameOnlineAI.Length);
+                    int randomScore = UnityEngine.Random.Range(1, 10);
+                    TopPlayer[i].NameplayerTxt.text = ContryName.NameOnlineAI[randomNameIndex];
+                    TopPlayer[i].valueTxt.text = "<color=white>P</color> " + randomScore;
 
 
                 }
